@@ -1,0 +1,17 @@
+namespace Norrovia.Ecommerce.Integration.Connectors.Perfion.PerfionService {
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://perfion.com/")]
+    public partial class GetFilterAsHtmlRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=0)]
+        public System.Guid filterID;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string searchFeature;
+        
+        public GetFilterAsHtmlRequestBody() {
+        }
+    }
+}

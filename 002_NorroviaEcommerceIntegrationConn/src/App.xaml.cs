@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
+{
+    public partial class App : Application
+    {
+    }
+}
