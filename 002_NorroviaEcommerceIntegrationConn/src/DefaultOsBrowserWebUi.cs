@@ -20,7 +20,7 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
         {
             using (var listener = new HttpListener())
             {
-                listener.Prefixes.Add(redirectUri.GetLeftPart(UriPartial.Path).TrimEnd('/') + "/");
+                listener.Prefixes.Add(redirectUri.GetLeftPart(UriPartial.Authority) + "/");
                 listener.Start();
                 Process.Start(authorizationUri.AbsoluteUri);
 
