@@ -32,6 +32,10 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
                 req.Timeout = -1;
                 req.ReadWriteTimeout = -1;
 
+                // Added before the body stream is opened: headers cannot be changed once writing
+                // has started.
+                req.Headers.Add("authorization", "Bearer " + oauthToken);
+
                 if (requestInfo.ConnectsToStandardCodeunitService)
                 {
                     req.Method = "POST";
@@ -75,10 +79,6 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
                 {
                     req.Method = requestInfo.Post ? "POST" : "GET";
                 }
-
-                // Added after the body stream has been opened. The authorization header is not a
-                // restricted header, so adding it here still reaches the request.
-                req.Headers.Add("authorization", "Bearer " + oauthToken);
 
                 var responseString = "";
                 using (var response = (HttpWebResponse)req.GetResponse())

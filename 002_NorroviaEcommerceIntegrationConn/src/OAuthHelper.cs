@@ -87,7 +87,7 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
                     {
                         // Used only when no account is cached yet; it may still be null, and then
                         // the silent call below fails and the browser sign-in runs.
-                        currentUser = builder.GetAccountsAsync().Result.FirstOrDefault();
+                        currentUser = builder.GetAccountsAsync().GetAwaiter().GetResult().FirstOrDefault();
                         CacheAccount(requestInfo, currentUser);
                     }
                     try
@@ -100,7 +100,7 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
                         // an interactive sign-in in the system browser.
                         DefaultOsBrowserWebUi ui = new DefaultOsBrowserWebUi();
                         CancellationToken cts = default(CancellationToken);
-                        var authReqUrl = builder.GetAuthorizationRequestUrl(GetScopes(requestInfo)).ExecuteAsync().Result;
+                        var authReqUrl = builder.GetAuthorizationRequestUrl(GetScopes(requestInfo)).ExecuteAsync().GetAwaiter().GetResult();
                         // The browser waits for a redirect to the local host URL, which must match
                         // the redirect URI the builder was created with.
                         var endCodeTask = Task.Run(() => ui.AcquireAuthorizationCodeAsync(authReqUrl, new Uri(GetHostUrl(requestInfo.Port)), cts), cts);

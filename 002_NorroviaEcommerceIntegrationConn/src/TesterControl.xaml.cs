@@ -264,7 +264,7 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
         private string GetElapsedTime(TimeSpan ts)
         {
             string elapsed = string.Empty;
-            if (ts.Hours > 0)
+            if (ts.TotalHours >= 1)
             {
                 // TotalHours is used so spans over a day show every hour. For example, 26 h 5 min
                 // 1.2 s gives "26 hr 05 mn 01 sec 200 ms". Milliseconds always appear, padded to
@@ -318,11 +318,11 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
                 {
                     response = ExecuteEndpointRequest(requestInfo, formatXml);
 
-                    // A Base64 response is opened as a PDF. JSON with an @odata marker is
+                    // A Base64 response is shown as it is. JSON with an @odata marker is
                     // re-indented, and anything else is formatted as XML when possible.
                     if (response.IsBase64())
                     {
-                        StringExtensions.OpenPdf(response);
+                        // ExecuteEndpointRequest has already opened it as a PDF.
                     }
                     else
                     {
@@ -472,7 +472,15 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
         {
             string result = responseXml;
             var doc = new XmlDocument();
-            doc.LoadXml(responseXml);
+            try
+            {
+                doc.LoadXml(responseXml);
+            }
+            catch (XmlException)
+            {
+                // A JSON or HTML error body is shown as it came.
+                return result;
+            }
 
             var manager = new XmlNamespaceManager(doc.NameTable);
             // The prefix is bound to whatever namespace the root element uses, so the envelope
@@ -725,7 +733,7 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
             {
                 Filter = "XML file (*.xml)|*.xml",
                 DefaultExt = "xml",
-                InitialDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Samples")
+                InitialDirectory = Path.Combine(Directory.GetCurrentDirectory(), "Samples")
             };
             if (filename.ShowDialog() == true)
             {
@@ -767,7 +775,7 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
             this.ResponseTabs.UpdateLayout();
         }
 
-        private void btnRunBurstMode_Click(object sender, RoutedEventArgs e)
+        private async void btnRunBurstMode_Click(object sender, RoutedEventArgs e)
         {
             recallManager.SaveItems(tbBatchBurstRequest);
 
@@ -811,14 +819,22 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
                 }));
 
                 task.Start();
-                // Blocks until the worker finishes, because the file generation below needs the
-                // captured response.
-                task.Wait();
+                // Waits for the worker without blocking the UI thread, because the file
+                // generation below needs the captured response.
+                await task;
 
                 if (!string.IsNullOrEmpty(response))
                 {
                     var responseXml = new XmlDocument();
-                    responseXml.LoadXml(response);
+                    try
+                    {
+                        responseXml.LoadXml(response);
+                    }
+                    catch (XmlException)
+                    {
+                        // An error message or other non-XML response stays shown; no files are written.
+                        return;
+                    }
 
                     var outputBasePath = System.IO.Directory.GetCurrentDirectory() + "\\Files\\Integration";
                     if (!System.IO.Directory.Exists(outputBasePath))
