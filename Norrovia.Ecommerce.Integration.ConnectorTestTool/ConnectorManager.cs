@@ -10,7 +10,7 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
     {
         public static Dictionary<string, string> LoadClassesFromFile(string filename)
         {
-            var controllerClasses = new Dictionary<string, string>();
+            var connectorClasses = new Dictionary<string, string>();
             try
             {
                 var assembly = Assembly.LoadFile(filename);
@@ -22,14 +22,14 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
                 // namespaces make Add throw, and the catch then returns whatever was collected so
                 // far.
                 foreach (var t in types)
-                    controllerClasses.Add(t.Name, t.AssemblyQualifiedName);
+                    connectorClasses.Add(t.Name, t.AssemblyQualifiedName);
             }
             catch (Exception)
             {
                 // OK, we just silently ignore failures....
             }
 
-            return controllerClasses;
+            return connectorClasses;
         }
     }
 }

@@ -1,4 +1,3 @@
-using Norrovia.Ecommerce.Integration.ConnectorTestTool;
 using System;
 using System.Collections.Specialized;
 using System.Configuration;

@@ -99,11 +99,11 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
                         // Any failure of the silent call, including an empty cache, falls back to
                         // an interactive sign-in in the system browser.
                         DefaultOsBrowserWebUi ui = new DefaultOsBrowserWebUi();
-                        CancellationToken cts = default(CancellationToken);
+                        CancellationToken cancellationToken = default(CancellationToken);
                         var authReqUrl = builder.GetAuthorizationRequestUrl(GetScopes(requestInfo)).ExecuteAsync().GetAwaiter().GetResult();
                         // The browser waits for a redirect to the local host URL, which must match
                         // the redirect URI the builder was created with.
-                        var endCodeTask = Task.Run(() => ui.AcquireAuthorizationCodeAsync(authReqUrl, new Uri(GetHostUrl(requestInfo.Port)), cts), cts);
+                        var endCodeTask = Task.Run(() => ui.AcquireAuthorizationCodeAsync(authReqUrl, new Uri(GetHostUrl(requestInfo.Port)), cancellationToken), cancellationToken);
                         endCodeTask.Wait();
                         var uriWithCode = endCodeTask.Result?.AbsoluteUri;
                         // The code is taken as the first query value, so the redirect must put
@@ -119,17 +119,17 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
                     // The application doesn't have sufficient permissions.
                     // - Did you declare enough app permissions during app creation?
                     // - Did the tenant admin grant permissions to the application?
-                    var ex2 = "The application doesn't have sufficient permissions. Did you declare enough app permissions during app creation? Did the tenant admin grant permissions to the application?";
+                    var message = "The application doesn't have sufficient permissions. Did you declare enough app permissions during app creation? Did the tenant admin grant permissions to the application?";
                     // The original exception is kept as the inner exception, so the MSAL details
                     // stay available.
-                    throw new Exception(ex2, ex);
+                    throw new Exception(message, ex);
                 }
                 catch (MsalServiceException ex) when (ex.Message.Contains("AADSTS70011"))
                 {
                     // Invalid scope. The scope has to be in the form "https://resourceurl/.default"
                     // Mitigation: Change the scope to be as expected
-                    var ex2 = "Invalid scope. The scope has to be in the form \"https://resourceurl/.default\". Mitigation: Change the scope to be as expected.";
-                    throw new Exception(ex2, ex);
+                    var message = "Invalid scope. The scope has to be in the form \"https://resourceurl/.default\". Mitigation: Change the scope to be as expected.";
+                    throw new Exception(message, ex);
                 }
                 catch (Exception ex)
                 {

@@ -54,7 +54,7 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
         {
             // The file has a fixed name in the current directory, so each call overwrites the
             // previous report.
-            String fileName = String.Format($"Report.pdf");
+            String fileName = "Report.pdf";
             string filePath = Directory.GetCurrentDirectory() + @"\" + fileName;
 
             SaveToPdfFile(base64EncodedPDF, filePath);

@@ -587,17 +587,17 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
                     return;
                 }
 
-                var test = new XmlDocument();
+                var resultDocument = new XmlDocument();
                 // Results are wrapped in a synthetic XML root because several nodes cannot form a
                 // document on their own. ImportNode copies each node deeply into the new document.
-                test.AppendChild(test.CreateNode(XmlNodeType.Element, "XML", ""));
+                resultDocument.AppendChild(resultDocument.CreateNode(XmlNodeType.Element, "XML", ""));
 
                 foreach (XmlNode node in nodes)
                 {
-                    test.DocumentElement.AppendChild(test.ImportNode(node, true));
+                    resultDocument.DocumentElement.AppendChild(resultDocument.ImportNode(node, true));
                 }
 
-                XPath.Text = FormatXml(test);
+                XPath.Text = FormatXml(resultDocument);
                 NodeCount.Content = string.Format("{0} Nodes", nodes.Count);
             }
             catch (Exception ex)
@@ -608,12 +608,12 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
 
         private void SaveResponseToFile_Click(object sender, RoutedEventArgs e)
         {
-            var filename = new SaveFileDialog
+            var saveFileDialog = new SaveFileDialog
             {
                 Filter = "Text file (*.txt)|*.txt|XML file (*.xml)|*.xml"
             };
-            if (filename.ShowDialog() == true)
-                File.WriteAllText(filename.FileName, Response.Text, Encoding.Unicode);
+            if (saveFileDialog.ShowDialog() == true)
+                File.WriteAllText(saveFileDialog.FileName, Response.Text, Encoding.Unicode);
         }
 
         private void CodeSample_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -639,7 +639,7 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
             var stringToSearch = "Norrovia.Ecommerce.Integration.ConnectorTestTool.XmlExamples." + fileName + ".xml";
 
             var assembly = Assembly.GetExecutingAssembly();
-            var resourceName = "";
+            var content = "";
 
             foreach (var name in assembly.GetManifestResourceNames())
             {
@@ -651,16 +651,16 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
                     if (stream != null)
                     {
                         var reader = new StreamReader(stream);
-                        resourceName = reader.ReadToEnd();
+                        content = reader.ReadToEnd();
                         reader.Close();
 
-                        return resourceName;
+                        return content;
                         
                     }
                 }
             }
 
-            return resourceName;
+            return content;
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
@@ -729,15 +729,15 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
 
         private void SaveSample_Click(object sender, RoutedEventArgs e)
         {
-            var filename = new SaveFileDialog
+            var saveFileDialog = new SaveFileDialog
             {
                 Filter = "XML file (*.xml)|*.xml",
                 DefaultExt = "xml",
                 InitialDirectory = Path.Combine(Directory.GetCurrentDirectory(), "Samples")
             };
-            if (filename.ShowDialog() == true)
+            if (saveFileDialog.ShowDialog() == true)
             {
-                File.WriteAllText(filename.FileName, Request.Text);
+                File.WriteAllText(saveFileDialog.FileName, Request.Text);
                 this.LoadSamples();
             }
         }
