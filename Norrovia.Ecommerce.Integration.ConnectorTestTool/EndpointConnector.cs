@@ -25,8 +25,7 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
             requestInfo.OAuthToken = oauthToken;
             if (!string.IsNullOrEmpty(oauthToken))
             {
-                Uri rUri = new Uri(requestInfo.Endpoint);
-                var req = (HttpWebRequest)WebRequest.Create(rUri);
+                var req = (HttpWebRequest)WebRequest.Create(new Uri(requestInfo.Endpoint));
 
                 // Note: sync HttpWebRequest or HttpClient are deadlock safe but consumes thread during request which is not that effective
                 req.Timeout = -1;
@@ -144,13 +143,13 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
             // element. A non-XML response that happens to hold both strings makes LoadXml throw.
             if (response.Contains(methodName) && response.Contains(methodNamespace)) 
             {
-                XmlDocument element = new XmlDocument();
-                element.LoadXml(response);
-                var xnm = new XmlNamespaceManager(element.NameTable);
+                XmlDocument document = new XmlDocument();
+                document.LoadXml(response);
+                var xnm = new XmlNamespaceManager(document.NameTable);
                 xnm.AddNamespace("dw", methodNamespace);
                 // The result element is matched at any depth within the given namespace. If it is
                 // absent, the raw response is returned unchanged.
-                var node = element.DocumentElement.SelectSingleNode("//dw:" + methodName, xnm);
+                var node = document.DocumentElement.SelectSingleNode("//dw:" + methodName, xnm);
                 if (node != null)
                 {
                     responseString = node.InnerText;

@@ -239,11 +239,9 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
         }
         private static List<string> GetScopes(RequestInfo requestInfo)
         {
-            string endpoint = requestInfo.Endpoint;
-            bool useCrm = requestInfo.ConnectsToCrm;
-            if (useCrm)
+            if (requestInfo.ConnectsToCrm)
             {
-                return new List<string> { new Uri(new Uri(endpoint), "/.default").ToString(), "offline_access" };
+                return new List<string> { new Uri(new Uri(requestInfo.Endpoint), "/.default").ToString(), "offline_access" };
             }
             else
             {

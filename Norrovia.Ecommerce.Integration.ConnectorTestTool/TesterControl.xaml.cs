@@ -402,9 +402,8 @@ namespace Norrovia.Ecommerce.Integration.ConnectorTestTool
         private void UpdateIcon(bool error)
         {
             // The icons are read from files in the current directory, not from embedded resources.
-            var resourceName = System.IO.Directory.GetCurrentDirectory() + "\\" + (error ? "errormark.png" : "checkmark.png");
-            var resource = new Uri(resourceName);
-            this.OAuthTokenIcon.Source = new BitmapImage(resource);
+            var iconPath = System.IO.Directory.GetCurrentDirectory() + "\\" + (error ? "errormark.png" : "checkmark.png");
+            this.OAuthTokenIcon.Source = new BitmapImage(new Uri(iconPath));
             this.ShowHideTokenInfo(true);
         }
         #endregion
